@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Awesome.Iiko.ViewSession;
+using Plugin.Extensions;
+using Resto.Front.Api;
+using Resto.Front.Api.Attributes;
+using Resto.Front.Api.Attributes.JetBrains;
+using Serilog;
+
+namespace Plugin
+{
+    [PluginLicenseModuleId(Consts.PluginLicenseModuleId)]
+    public sealed class EntryPoint : IFrontPlugin
+    {
+        private readonly Stack<IDisposable> subscriptions;
+
+        [UsedImplicitly]
+        public EntryPoint()
+        {
+            subscriptions = new Stack<IDisposable>();
+
+            try
+            {
+                InitializeComponents();
+
+                ViewSession.Initialize();
+
+                SailPlayPlugin.Plugin.Run(subscriptions, Consts.ProjectName, Consts.ReleaseType, Consts.ReleaseVersion);
+                Log.Warning("Start project:{ProjectName}, version:{ReleaseVersion}, env:{ReleaseType}", 
+                    propertyValue0: Consts.ProjectName,
+                    propertyValue1: Consts.ReleaseVersion,
+                    propertyValue2: Consts.ReleaseType);
+            }
+            catch (Exception e)
+            {
+                PluginContext.Log.Error(e.Message, e);
+            }
+        }
+
+        private void InitializeComponents()
+        {
+            InitializeLogger();
+            
+            SailPlayPlugin.PluginContext.Initialize();
+        }
+
+        private static void InitializeLogger()
+        {
+            Log.Logger = new Serilog.LoggerConfiguration()
+                .Enrich.WithProperty("ProjectName", Consts.ProjectName)
+                .Enrich.WithProperty("SourceName", Consts.SourceName)
+                .Enrich.WithProperty("ReleaseVersion", Consts.ReleaseVersion)
+                .Enrich.WithProperty("ReleaseType", Consts.ReleaseType)
+                .WriteTo.Http(Consts.ElkUrl)
+                .WriteTo.Sentry(item =>
+                {
+                    item.Dsn = Consts.SentryDsn;
+                    item.SendDefaultPii = true;
+                    item.StackTraceMode = Sentry.StackTraceMode.Enhanced;
+                    item.MaxBreadcrumbs = 100;
+                    item.Environment = Consts.ReleaseType;
+                    item.Release = Consts.ReleaseVersion;
+                    item.MinimumBreadcrumbLevel = Serilog.Events.LogEventLevel.Information;
+                    item.MinimumEventLevel = Serilog.Events.LogEventLevel.Warning;
+                    item.DefaultTags.Add("ProjectName", Consts.ProjectName);
+                    item.DefaultTags.Add("SourceName", Consts.SourceName);
+                    item.DefaultTags.Add("ReleaseVersion", Consts.ReleaseVersion);
+                    item.DefaultTags.Add("ReleaseType", Consts.ReleaseType);
+                    AddIikoTags(item);
+                })
+                .WriteTo.IikoSink()
+                .CreateLogger();
+        }
+
+        private static void AddIikoTags(Sentry.Serilog.SentrySerilogOptions item)
+        {
+            var hostTerminal = PluginContext.Operations.GetHostTerminal();
+            item.DefaultTags.Add("TerminalId", hostTerminal.Id.ToString());
+            item.DefaultTags.Add("TerminalName", hostTerminal.Name);
+            var hostRestaurant =PluginContext.Operations.GetHostRestaurant();
+            item.DefaultTags.Add("RestaurantName", hostRestaurant.Name);
+            item.DefaultTags.Add("DepartmentCode", hostRestaurant.DepartmentCode);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                SailPlayPlugin.Plugin.Stop();
+            }
+            catch (InvalidComObjectException)
+            {
+            }
+            catch (Exception e)
+            {
+                PluginContext.Log.Error(e.Message, e);
+            }
+
+            while (subscriptions.Any())
+            {
+                try
+                {
+                    subscriptions.Pop().Dispose();
+                }
+                catch (InvalidComObjectException)
+                {
+                }
+                catch (Exception e)
+                {
+                    PluginContext.Log.Error(e.Message, e);
+                }
+            }
+            
+            try
+            {
+                ViewSession.Shutdown();
+            }
+            catch (Exception e)
+            {
+                PluginContext.Log.Error(e.Message, e);
+            }
+            
+            Log.CloseAndFlush();
+            PluginContext.Log.Info($"Plugin stopped.");
+        }
+    }
+}
