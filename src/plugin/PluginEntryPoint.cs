@@ -29,9 +29,9 @@ namespace Plugin
 
                 SailPlayPlugin.Plugin.Run(subscriptions, Consts.ProjectName, Consts.ReleaseType, Consts.ReleaseVersion);
                 Log.Warning("Start project:{ProjectName}, version:{ReleaseVersion}, env:{ReleaseType}", 
-                    propertyValue0: Consts.ProjectName,
-                    propertyValue1: Consts.ReleaseVersion,
-                    propertyValue2: Consts.ReleaseType);
+                    Consts.ProjectName,
+                    Consts.ReleaseVersion,
+                    Consts.ReleaseType);
             }
             catch (Exception e)
             {
@@ -123,7 +123,7 @@ namespace Plugin
             }
             
             Log.CloseAndFlush();
-            PluginContext.Log.Info($"Plugin stopped.");
+            PluginContext.Log.Info("Plugin stopped.");
         }
     }
 }
